@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class PAnelMovement : MonoBehaviour {
+	
+	Vector3 targetCamPos = Vector3.zero;
+	// Use this for initialization
+	void Start () {
+		
+		transform.position = Vector3.Lerp (transform.position, targetCamPos, 0.1f);
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class backTomainMenu : MonoBehaviour {
+	public GUISkin skin;
+	public float[] resize;
+	public Texture back;
+	public string levelName;
+	
+	
+	void Start () {}
+
+	void Update () {
+	}
+	
+	void OnGUI () {
+		
+		GUI.skin=skin;
+		
+		if (GUI.Button (new Rect (Screen.width - (Screen.width/resize[0]),Screen.height - (Screen.height/resize[1]),resize[2],resize[3]), back))
+		{
+			audio.Play ();
+			Invoke ("a1", 1);
+		}
+	}
+	void a1 () {Application.LoadLevel (levelName);}
+}

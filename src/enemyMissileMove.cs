@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class enemyMissileMove : MonoBehaviour {
+
+	// Use this for initialization
+	public float moveSpeed =1.15f;
+	void Start ()
+	{
+		gameObject.name="enemyMissile";
+	}
+	
+	void Update () 
+	{
+		transform.Translate(transform.right*moveSpeed*Time.deltaTime);
+	}
+}
