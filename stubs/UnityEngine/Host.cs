@@ -49,8 +49,9 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = dt * Time.timeScale;
 			now += Time.deltaTime;
-			foreach (var b in Behaviours()) if (b.live && !b.started)
+			foreach (var b in Behaviours())
 			{
+				if (!b.live || b.started) continue;
 				b.started = true;
 				Call(b, "Start", null);
 			}
@@ -174,7 +175,11 @@ namespace UnityEngine
 			var tree = target is GameObject g ? g.Tree().ToList() : new List<GameObject>();
 			var parts = target is Component c ? new List<Component> { c } : tree.SelectMany(x => x.components).ToList();
 			target.dead = true;
-			foreach (var x in tree) all.Remove(x);
+			foreach (var x in tree)
+			{
+				x.dead = true;
+				all.Remove(x);
+			}
 			parts.ForEach(p => p.dead = true);
 			foreach (var b in parts.OfType<MonoBehaviour>())
 			{
@@ -182,7 +187,6 @@ namespace UnityEngine
 				if (b.awake) Call(b, "OnDestroy", null);
 				b.live = false;
 			}
-			foreach (var x in tree) x.dead = true;
 			if (target is Component part) part.gameObject.components.Remove(part);
 			else
 			{
