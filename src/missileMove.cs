@@ -61,7 +61,9 @@ public class missileMove : MonoBehaviour {
 				e.health--;
 				
 				// Hidden and out of play, it lives on until its camera reset has run.
-				collider.enabled = false; renderer.enabled = false; Destroy(gameObject, 1);
+				collider.enabled = false;
+				renderer.enabled = false;
+				Destroy(gameObject, 1);
 				
 				// Each enemy hit adds 100 to the score even if the enemy's health is still above
 				// zero.
@@ -98,7 +100,9 @@ public class missileMove : MonoBehaviour {
 				
 				Destroy(c.gameObject);
 				
-				collider.enabled = false; renderer.enabled = false; Destroy(gameObject, 1);
+				collider.enabled = false;
+				renderer.enabled = false;
+				Destroy(gameObject, 1);
 				
 				GameObject e = Instantiate(effect2,transform.position,transform.rotation)as GameObject;
 				

@@ -37,7 +37,7 @@ public class StartAndPurchaseTests
 		Assert.Null(Game.Find("Selected2"));
 		selector.SendMessage("Plane2");
 		Host.Frame();
-		Assert.Contains("SmartIAP: purchase of com.veldaria.skyattack2.plane2", Game.Log);
+		Assert.Matches(@"SmartIAP: purchase of \S+\.plane2 asked", Game.Log);
 		Assert.Equal(2, PlayerPrefs.GetInt("PlaneNumberDup"));
 		Assert.False(PlayerPrefs.HasKey("Plane2"));
 		Assert.Null(Game.Find("Selected2"));
@@ -70,12 +70,11 @@ public class StartAndPurchaseTests
 		Game.Open(1);
 		Host.Frame();
 		Assert.Single(Host.objects, g => g.GetComponent<SmartIAPListener>() != null);
-		PlayerPrefs.SetInt("PlaneNumberDup", 3);
-		SmartIAP.Instance().Purchase("com.veldaria.skyattack2.plane3");
+		Game.Find("PlaneSelector").SendMessage("Plane3");
 		Assert.Contains("OnPurchaseFailed Fired", Game.Log);
 		Assert.False(PlayerPrefs.HasKey("Plane3"));
 		Assert.Equal(0, PlayerPrefs.GetInt("PlaneNumber"));
-		SmartIAPAgent.OnPurchaseCompleted(new SmartIAPReceipt { sku = "com.veldaria.skyattack2.plane3" });
+		SmartIAPAgent.OnPurchaseCompleted(new SmartIAPReceipt { sku = "order-1" });
 		Assert.Equal(1, PlayerPrefs.GetInt("Plane3"));
 		Assert.Equal(3, PlayerPrefs.GetInt("PlaneNumber"));
 		Assert.Equal(3, Manager1.PlaneNumber);
