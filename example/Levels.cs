@@ -128,12 +128,14 @@ public static class Levels
 		display.LevelCompleteLabel = Label("LevelCompleteLabel", "");
 		display.LevelCompleteLabel.enabled = false;
 
-		// Enemies come from the right, turned to fly along -x.
+		// Enemies come from the right, turned to fly along -x; their guns, a quarter turn more, fire
+		// along -x too.
 		var enemyMissile = Prefab("enemyMissile");
 		enemyMissile.AddComponent<enemyMissileMove>().moveSpeed = 150;
 		var enemy = Prefab("enemy", tag: "enemy");
 		var enemyScripts = enemy.AddComponent<enemyScripts>();
 		enemyScripts.gunPosition = Make("gunPosition", 0, 0, 20, enemy.transform).transform;
+		enemyScripts.gunPosition.rotation = Quaternion.Euler(0, -90, 0);
 		(enemyScripts.enemyMissile, enemyScripts.times) = (enemyMissile, new[] { 1, 2 });
 		(enemyScripts.moveSpeed, enemyScripts.seekingSpeed, enemyScripts.upAndDowns) = (60, 20, 10);
 		// A rotating enemy is hit on its blades, a child.
@@ -167,7 +169,7 @@ public static class Levels
 		var boss = Prefab("boss", 150, tag: "boss");
 		var bossScript = boss.AddComponent<bossScript>();
 		(bossScript.textures, bossScript.animationSpeed, bossScript.animMaterial) = (new[] { blank, blank, blank }, 5, boss.renderer.material);
-		(bossScript.pos, bossScript.times, bossScript.missiles) = (Make("pos", 130, 0, 0, boss.transform).transform, new[] { 2f, 60f }, new[] { shuriken });
+		(bossScript.pos, bossScript.times, bossScript.missiles) = (Make("pos", 130, 0, 0, boss.transform).transform, new[] { 2f, 1f }, new[] { shuriken });
 		(bossScript.gameWin, bossScript.bigBlast) = (Prefab("gameWin"), Prefab("bigBlast"));
 		Make("riseMyBoss").AddComponent<riseMyBoss>().boss = boss;
 

@@ -18,7 +18,7 @@ public class OnDestroyFun : MonoBehaviour {
 	void OnDestroy()
 	{
 		GameObject go = Instantiate(Blast1, transform.position,transform.rotation) as GameObject;
-		go.transform.parent=gameObject.transform;
+		go.transform.parent=transform.parent;
 		Destroy(go,.5f);
 		print("DESSSTTTRRROOOYYYEEEDDD");
 	}

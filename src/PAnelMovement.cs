@@ -6,12 +6,12 @@ public class PAnelMovement : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		transform.position = Vector3.Lerp (transform.position, targetCamPos, 0.1f);
-		
 	}
 	
 	// Update is called once per frame
 	void Update () {
+		
+		transform.position = Vector3.Lerp (transform.position, targetCamPos, 0.1f);
 		
 	}
 }

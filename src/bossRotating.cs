@@ -24,7 +24,7 @@ public class bossRotating : MonoBehaviour {
 	void Start () 
 	{
 		InvokeRepeating ("reverseIT",5, 5);
-		InvokeRepeating ("genNewEnemy", times[0], times[1]*Time.deltaTime);
+		InvokeRepeating ("genNewEnemy", times[0], times[1]);
 	}
 
 	void genNewEnemy () 
@@ -60,9 +60,9 @@ public class bossRotating : MonoBehaviour {
 			if (!blastOver) 
 			{
 				Instantiate (bigBlast, transform.position,Quaternion.identity);
+				Invoke ("afterDeath", 2);
 			}
 			blastOver=true;
-			Invoke ("afterDeath", 2);
 			renderer.enabled=false;
 			stopBullets=true;
 		}

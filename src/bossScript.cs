@@ -33,7 +33,7 @@ public class bossScript : MonoBehaviour {
 		{
 			renderer.enabled=false;
 		}
-		InvokeRepeating ("genNewEnemy", times[0], times[1]*Time.deltaTime);
+		InvokeRepeating ("genNewEnemy", times[0], times[1]);
 	}
 
 	void genNewEnemy () 
@@ -66,6 +66,7 @@ public class bossScript : MonoBehaviour {
 			Destroy (collider);
 			Instantiate (bigBlast, transform.position, transform.rotation);
 			blastOnce=true;
+			stopBullets=true;
 		}
 		
 			if (playerTransform.position.y -transform.position.y>0.2f) 

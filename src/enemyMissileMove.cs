@@ -11,6 +11,6 @@ public class enemyMissileMove : MonoBehaviour {
 	
 	void Update () 
 	{
-		transform.Translate(transform.right*moveSpeed*Time.deltaTime);
+		transform.Translate(Vector3.right*moveSpeed*Time.deltaTime);
 	}
 }

@@ -139,7 +139,7 @@ public class highScores : MonoBehaviour {
 			{
 				string[] info=s.Split (new char[]{'|'}, System.StringSplitOptions.RemoveEmptyEntries);
 				GUI.Label (new Rect(new Rect (Screen.width/9,30*i, Screen.width/2, 30)),""+info[0]);
-				GUI.Label (new Rect(new Rect (Screen.width/3,30*i, Screen.width/2, 30)),""+info[1]);
+				GUI.Label (new Rect(new Rect (Screen.width/3,30*i, Screen.width/2, 30)),""+(info.Length>1 ? info[1] : string.Empty));
 				i++;
 			}
 			

@@ -29,7 +29,7 @@ public class missileMove : MonoBehaviour {
 	
 		// Update is called once per frame
 		void Update () {
-			transform.Translate(transform.right *moveSpeed *Time.deltaTime);
+			transform.Translate(Vector3.right *moveSpeed *Time.deltaTime);
 		}
 	
 		void OnCollisionEnter(Collision c){

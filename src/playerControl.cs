@@ -274,6 +274,7 @@ public class playerControl : MonoBehaviour
 		if(Input.GetKey(KeyCode.Escape))
 		{
 			isPause = true;
+			Time.timeScale = 0;
 		}
 	}
 

@@ -16,7 +16,7 @@ public class propsMove : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		transform.Translate(transform.right * moveSpeed*Time.deltaTime);
+		transform.Translate(Vector3.right * moveSpeed*Time.deltaTime);
 	}
 	
 	void OnCollisionEnter(Collision c){

@@ -17,11 +17,11 @@ public class startCountDown : MonoBehaviour {
 	void Update () {
 	
 		// Rounds the count to choose the texture, so texs needs at least 5 entries. Once count
-		// reaches 3 it is fixed at 4, the last texture is shown, and the object grows every frame
-		// and is destroyed after 1 second.
+		// reaches 3 it is set to 4 and the last texture is shown; then count, and the object with
+		// it, grows every frame, and the object is destroyed after 1 second.
 		count += speed*Time.deltaTime;
 			
-			if(count >=3){
+			if(count >=3 && speed != 0){
 			
 				speed =0;
 				
@@ -29,7 +29,7 @@ public class startCountDown : MonoBehaviour {
 				
 			}
 			
-			renderer.material.mainTexture = texs[Mathf.RoundToInt(count)];
+			renderer.material.mainTexture = texs[Mathf.RoundToInt(speed == 0 ? 4 : count)];
 			
 		
 	if(speed == 0){

@@ -37,6 +37,23 @@ public class HighScoresTests
 		Assert.Contains("AdMob: SmartBanner banner at BottomLeft", Game.Log);
 		Assert.DoesNotContain("413", Host.texts);
 
+		// An error text, a line with no pipe, is listed as it is.
+		Game.Open(3);
+		Host.Frame();
+		listener = new TcpListener(IPAddress.Loopback, port);
+		listener.Start();
+		new Thread(() =>
+		{
+			using var client = listener.AcceptTcpClient();
+			var stream = client.GetStream();
+			for (var reader = new StreamReader(stream); !string.IsNullOrEmpty(reader.ReadLine());) { }
+			stream.Write("HTTP/1.1 200 OK\r\nContent-Length: 60\r\nConnection: close\r\n\r\nThe leaderboard is down for upkeep, please come back later.\n"u8);
+			listener.Stop();
+		}) { IsBackground = true }.Start();
+		PostScore();
+		Assert.Contains("The leaderboard is down for upkeep, please come back later.", Host.texts);
+		Assert.DoesNotContain("Exception", Game.Log);
+
 		new Thread(() => Assembly.Load("Leaderboard").EntryPoint.Invoke(null, new object[] { new[] { "--urls", "http://127.0.0.1:" + port } })) { IsBackground = true }.Start();
 		for (int i = 0; i < 100 && Game.Count("Now listening") == 0; i++) Thread.Sleep(100);
 		Game.Open(3);
@@ -45,7 +62,7 @@ public class HighScoresTests
 		Assert.Contains("413", Host.texts);
 		Assert.Contains(Environment.MachineName, Host.texts);
 		Assert.Equal(1, Game.Count("AdColony: video"));
-		Assert.Equal(2, Game.Count("Chartboost: interstitial"));
+		Assert.Equal(3, Game.Count("Chartboost: interstitial"));
 		Game.Hold(KeyCode.Escape, 1 / 60f);
 		Assert.True(Host.quit);
 	}

@@ -82,6 +82,9 @@ public class LevelTests
 		Game.Hold(KeyCode.Space, 0.1f);
 		Assert.Equal(3, Missiles);
 		Assert.All(Host.objects.Where(g => g.name == "PLayerMissile"), g => Assert.Equal(Color.red, g.renderer.material.color));
+		// They leave at 0, 1 and 2 degrees: 25 units out, 25 tan(2 degrees) apart.
+		var heights = Host.objects.Where(g => g.name == "PLayerMissile").Select(g => g.transform.position.y).ToArray();
+		Assert.InRange(heights.Max() - heights.Min(), 0.8f, 1);
 		Host.Run(10);
 		Game.Hold(KeyCode.Space, 0.1f);
 		Assert.Equal(1, Missiles);
@@ -138,7 +141,7 @@ public class LevelTests
 		Game.Hold(KeyCode.Escape, 1 / 60f);
 		Assert.NotNull(Game.Find("ResumeButton"));
 		Assert.NotNull(Game.Find("MainMenuButton"));
-		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(0, Time.timeScale);
 		Player.SendMessage("Resume");
 		Host.Frame();
 		Assert.Null(Game.Find("ResumeButton"));
@@ -254,12 +257,13 @@ public class LevelTests
 		Host.Run(1);
 		Assert.InRange(boss.transform.position.y, 5, 7);
 		Host.Run(1.1f);
-		Assert.Contains(Host.objects, g => g.name == "shuriken(Clone)");
+		Assert.Equal(2, Game.Named("shuriken(Clone)"));
 		boss.GetComponent<bossScript>().health = 0;
 		Host.Frame();
 		Assert.Equal(1, Game.Named("bigBlast(Clone)"));
 		Assert.False(boss.renderer.enabled);
 		Host.Run(2);
+		Assert.Equal(2, Game.Named("shuriken(Clone)"));
 		Assert.False(boss);
 		Assert.Equal(1, Game.Named("gameWin(Clone)"));
 		Assert.Equal(0, Time.timeScale);

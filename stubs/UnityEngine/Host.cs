@@ -190,8 +190,8 @@ namespace UnityEngine
 			if (target is Component part) part.gameObject.components.Remove(part);
 			else
 			{
-				// What OnDestroy put under the dying objects stays, where it is.
-				foreach (var k in tree.SelectMany(x => x.transform.children).Where(k => !k.dead).ToList()) k.parent = null;
+				// What OnDestroy put under the dying objects goes with them.
+				foreach (var k in tree.SelectMany(x => x.transform.children).Where(k => !k.dead).ToList()) Kill(k.gameObject);
 				((GameObject)target).transform.parent = null;
 			}
 		}
