@@ -19,8 +19,8 @@ public class backTomainMenu : MonoBehaviour {
 		if (GUI.Button (new Rect (Screen.width - (Screen.width/resize[0]),Screen.height - (Screen.height/resize[1]),resize[2],resize[3]), back))
 		{
 			audio.Play ();
-			Invoke ("a1", 1);
+			Invoke ("loadLevel", 1);
 		}
 	}
-	void a1 () {Application.LoadLevel (levelName);}
+	void loadLevel () {Application.LoadLevel (levelName);}
 }

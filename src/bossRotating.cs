@@ -24,10 +24,10 @@ public class bossRotating : MonoBehaviour {
 	void Start () 
 	{
 		InvokeRepeating ("reverseIT",5, 5);
-		InvokeRepeating ("genNewEnemy", times[0], times[1]);
+		InvokeRepeating ("shoot", times[0], times[1]);
 	}
 
-	void genNewEnemy () 
+	void shoot () 
 	{
 		if (stopBullets) 
 		{

@@ -33,10 +33,10 @@ public class bossScript : MonoBehaviour {
 		{
 			renderer.enabled=false;
 		}
-		InvokeRepeating ("genNewEnemy", times[0], times[1]);
+		InvokeRepeating ("shoot", times[0], times[1]);
 	}
 
-	void genNewEnemy () 
+	void shoot () 
 	{
 		if (stopBullets) 
 		{

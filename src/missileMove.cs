@@ -79,7 +79,7 @@ public class missileMove : MonoBehaviour {
 				
 					Destroy(e1,0.5f);
 					
-				Invoke("setCameraToNoraml",0.7f);
+				Invoke("setCameraToNormal",0.7f);
 				
 			}else if(c.gameObject.tag == "rotatingEnemy"){
 				
@@ -108,7 +108,7 @@ public class missileMove : MonoBehaviour {
 				
 				Destroy(e,0.5f);
 				
-				Invoke("setCameraToNoraml",0.7f);
+				Invoke("setCameraToNormal",0.7f);
 				
 				
 				
@@ -119,7 +119,7 @@ public class missileMove : MonoBehaviour {
 		/// <summary>
 		/// Puts the main camera back at (0, 0, -800), 0.7 seconds after a hit.
 		/// </summary>
-		void setCameraToNoraml(){
+		void setCameraToNormal(){
 		
 			GameObject c = Camera.main.gameObject;
 		

@@ -19,7 +19,7 @@ public class propGenerator : MonoBehaviour {
 		
 		// The repeat interval is times[1] multiplied by the frame time at Start, so it depends on
 		// the frame rate; e.g. 60 at 1/60 s per frame gives 1 second.
-		InvokeRepeating("genNewEnemy",times[0],times[1]*Time.deltaTime);
+		InvokeRepeating("genNewProp",times[0],times[1]*Time.deltaTime);
 		
 	}
 
@@ -28,7 +28,7 @@ public class propGenerator : MonoBehaviour {
 	
 	}
 	
-	void genNewEnemy(){
+	void genNewProp(){
 		
 		GameObject g = Instantiate(probs[Random.Range(0,probs.Length)]) as GameObject;
 		Vector3 v = g.transform.position;

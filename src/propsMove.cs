@@ -31,7 +31,7 @@ public class propsMove : MonoBehaviour {
 					
 					renderer.enabled = false;
 					
-					Invoke("a1",1);
+					Invoke("removeProp",1);
 					
 					justTime = true;
 				}
@@ -39,7 +39,7 @@ public class propsMove : MonoBehaviour {
 	}
 	
 	
-	void a1(){
+	void removeProp(){
 		
 		Destroy(gameObject);
 	}

@@ -8,10 +8,10 @@ public class tittleScreen : MonoBehaviour {
 		// Stretches the GUI texture over the whole screen, measured in pixels.
 		guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
 		// Loads the level after 9 seconds if no click came first.
-		Invoke("a1", 9);
+		Invoke("loadLevel", 9);
 	}
 
-	void a1()
+	void loadLevel()
 	{
 		Application.LoadLevel(levelId);
 	}
