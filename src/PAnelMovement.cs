@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PAnelMovement : MonoBehaviour {
 	
-	Vector3 targetCamPos = Vector3.zero;
+	Vector3 targetPosition = Vector3.zero;
 	// Use this for initialization
 	void Start () {
 		
@@ -11,7 +11,7 @@ public class PAnelMovement : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		transform.position = Vector3.Lerp (transform.position, targetCamPos, 0.1f);
+		transform.position = Vector3.Lerp (transform.position, targetPosition, 0.1f);
 		
 	}
 }

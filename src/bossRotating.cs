@@ -68,7 +68,7 @@ public class bossRotating : MonoBehaviour {
 		}
 	}
 	
-	//after dezzzzath
+	//after death
 
 	void afterDeath () 
 	{
@@ -81,9 +81,9 @@ public class bossRotating : MonoBehaviour {
 	{
 		if (c.gameObject.name=="PLayerMissile")
 		{
-			Transform pos=c.gameObject.transform;	
+			Transform playerMissile=c.gameObject.transform;	
 			health--;
-			GameObject temp=Instantiate (effect, pos.position, pos.rotation) as GameObject;
+			GameObject temp=Instantiate (effect, playerMissile.position, playerMissile.rotation) as GameObject;
 			
 			
 			Destroy (temp,0.5f);

@@ -80,7 +80,7 @@ public class bossScript : MonoBehaviour {
 		
 	}
 	
-	//after dezzzzath
+	//after death
 
 	void afterDeath () 
 	{

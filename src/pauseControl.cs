@@ -91,13 +91,13 @@ public class pauseControl : MonoBehaviour {
 		
 	  	// For a scene named "level0N" with N from 1 to 7, this loads "level0" followed by N+1;
 	  	// setting i to 33 leaves the loop after the first match. Other scene names load nothing.
-	  	string temp = "level0";
+	  	string levelPrefix = "level0";
 		
 		for(int i = 1; i <8;i++){
 			
-			if(Application.loadedLevelName.Contains(temp+i)){
+			if(Application.loadedLevelName.Contains(levelPrefix+i)){
 		
-				Application.LoadLevel(temp+(i+1));
+				Application.LoadLevel(levelPrefix+(i+1));
 				i = 33;
 				
 			}

@@ -100,8 +100,8 @@ public class playerControl : MonoBehaviour
 			{
 				health--;
 				
-				GameObject oba = Instantiate(effect,transform.position,transform.rotation) as GameObject ;
-				oba.transform.parent = transform;
+				GameObject hitEffect = Instantiate(effect,transform.position,transform.rotation) as GameObject ;
+				hitEffect.transform.parent = transform;
 				print("hhhhhhhhhiiiiiiiiitttttttttttt");
 			}
 			if(health <= 0)
@@ -206,11 +206,11 @@ public class playerControl : MonoBehaviour
 				{
 					missTime = Time.timeSinceLevelLoad;
 					
-					GameObject oba = Instantiate (missile, gunPos.position, gunPos.rotation) as GameObject ;
+					GameObject newMissile = Instantiate (missile, gunPos.position, gunPos.rotation) as GameObject ;
 					// The new missile ignores the player's collider, so it cannot hit the craft
 					// that fired it.
-					Physics.IgnoreCollision(oba.collider,collider);
-					Destroy(oba,missDestroyTime);
+					Physics.IgnoreCollision(newMissile.collider,collider);
+					Destroy(newMissile,missDestroyTime);
 				}
 			}
 		}
@@ -235,21 +235,21 @@ public class playerControl : MonoBehaviour
 			{
 				gunPos.Rotate(0,0,i);
 				missTime = Time.timeSinceLevelLoad;
-				GameObject oba = Instantiate (missile, gunPos.position, gunPos.rotation) as GameObject ;
+				GameObject newMissile = Instantiate (missile, gunPos.position, gunPos.rotation) as GameObject ;
 					
 					if(isPower)
 					{
-						oba.renderer.material.color = Color.red;
+						newMissile.renderer.material.color = Color.red;
 						audio.PlayOneShot(tripleShootSound);
 					}
 					else
 					{
-						oba.renderer.material.color = Color.black;
+						newMissile.renderer.material.color = Color.black;
 						audio.PlayOneShot(shootSound);
 					}
 
-				Physics.IgnoreCollision(oba.collider,collider);
-				Destroy(oba,missDestroyTime);
+				Physics.IgnoreCollision(newMissile.collider,collider);
+				Destroy(newMissile,missDestroyTime);
 				
 				gunPos.Rotate(0,0,-i);
 			}
