@@ -42,8 +42,8 @@ public class bossScript : MonoBehaviour {
 		{
 			return;
 		}
-		GameObject temp=Instantiate (missiles[Random.Range (0, missiles.Length)],pos.position, pos.rotation)  as GameObject;
-		temp=Instantiate (missiles[Random.Range (0, missiles.Length)],pos.position, pos.rotation)  as GameObject;
+		Instantiate (missiles[Random.Range (0, missiles.Length)],pos.position, pos.rotation);
+		Instantiate (missiles[Random.Range (0, missiles.Length)],pos.position, pos.rotation);
 	}
 
 	// Update is called once per frame

@@ -121,9 +121,7 @@ public class missileMove : MonoBehaviour {
 		/// </summary>
 		void setCameraToNormal(){
 		
-			GameObject c = Camera.main.gameObject;
-		
-			c.transform.position = new Vector3(0,0,-800);
+			Camera.main.transform.position = new Vector3(0,0,-800);
 		}
 	
 }

@@ -53,7 +53,7 @@ public class subEnemyGenerator : MonoBehaviour {
 	void generatePickUpItems()
 	{
 		// Pick-ups always appear at x = 134 and z = 0, independent of the spawner's position.
-		pos = new Vector3(1, 0, 0);
+		pos = Vector3.right;
 		pos*=(134);
 		pos.y = UnityEngine.Random.Range(playerTrans.position.y-3, playerTrans.position.y+3);
 		GameObject newObject = Instantiate(pickUps[UnityEngine.Random.Range (0,pickUps.Length)] , pos, transform.rotation) as GameObject;
