@@ -1,4 +1,4 @@
-// The start: does the engine's part for the game's scripts. It registers the four levels and their
+// The example host: does the engine's part for the game's scripts. It registers the four levels and their
 // builders (Levels.cs), loads level 0, then runs frames of 1/60 s on typed commands, one a line:
 //   wait S            run S seconds
 //   key K S           hold key K (W, A, S, D, Space, Escape) for S seconds

@@ -1,5 +1,5 @@
-// The component jobs that need only the engine: older level scripts and effects, on objects a test makes.
-public class EngineJobsTests
+// Scripts that need only the engine: older level scripts and effects, on objects a test makes.
+public class ComponentTests
 {
 	static T Make<T>(string name, float x = 0, float y = 0) where T : Component, new()
 	{
