@@ -131,15 +131,15 @@ public class highScores : MonoBehaviour {
 			if (highScoresString.Length<50)
 			{
 				StartCoroutine ("GetScores");
-				GUI.Label (new Rect(new Rect (Screen.width/9,30*i, Screen.width/2, 30)), "Getting Data....plz wait");
+				GUI.Label (new Rect (Screen.width/9,30*i, Screen.width/2, 30), "Getting Data....plz wait");
 			} 	
 			
 			string[] scores=highScoresString.Split (new char[]{'\n'}, System.StringSplitOptions.RemoveEmptyEntries);
 			foreach (string s  in scores)
 			{
 				string[] info=s.Split (new char[]{'|'}, System.StringSplitOptions.RemoveEmptyEntries);
-				GUI.Label (new Rect(new Rect (Screen.width/9,30*i, Screen.width/2, 30)),""+info[0]);
-				GUI.Label (new Rect(new Rect (Screen.width/3,30*i, Screen.width/2, 30)),""+(info.Length>1 ? info[1] : string.Empty));
+				GUI.Label (new Rect (Screen.width/9,30*i, Screen.width/2, 30),info[0]);
+				GUI.Label (new Rect (Screen.width/3,30*i, Screen.width/2, 30),info.Length>1 ? info[1] : string.Empty);
 				i++;
 			}
 			
